@@ -1,0 +1,29 @@
+// Runs the example, the game's start, with commands on standard input and gives back what it printed.
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+static class Example
+{
+	public static string Run(string scene, string commands)
+	{
+		var start = new ProcessStartInfo("dotnet", "example.dll " + scene)
+		{
+			WorkingDirectory = AppContext.BaseDirectory,
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+		};
+		using var process = Process.Start(start);
+		process.StandardInput.Write(commands.Replace(" | ", "\n") + "\n");
+		process.StandardInput.Close();
+		string output = process.StandardOutput.ReadToEnd();
+		process.WaitForExit();
+		return output;
+	}
+
+	/// <summary>The numbers of a shown object's part, as in "position (0.00, 1.50, 0.00)": each show of it, in order.</summary>
+	public static float[][] Values(string output, string name, string part) =>
+		Regex.Matches(output, "^" + name + ": .*?" + part + @" \(([^)]*)\)", RegexOptions.Multiline)
+			.Select(m => Array.ConvertAll(m.Groups[1].Value.Split(", "), float.Parse)).ToArray();
+}
