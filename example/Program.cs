@@ -212,13 +212,13 @@ static class Program
 		jetpack.jetPack.AddComponent<JetPack>();
 	}
 
-	static GameObject Button(string key, float x, float y)
+	static GameObject Button(string key, float x, float y, bool simulateTouch)
 	{
 		var button = New(key);
 		button.AddComponent<GUITexture>().pixelInset = new Rect(x, y, 100, 100);
 		var script = button.AddComponent<bTouchButtonGUITexture>();
 		script.Key = key;
-		script.SimulateTouch = true;
+		script.SimulateTouch = simulateTouch;
 		script.ButtonColor = true;
 		return button;
 	}
@@ -233,7 +233,7 @@ static class Program
 		examples.Scripts = new bTouchButtonGUITexture[keys.Length];
 		for (int i = 0; i < keys.Length; i++)
 		{
-			var button = Button(keys[i], 100 + 120 * i, 100);
+			var button = Button(keys[i], 100 + 120 * i, 100, true);
 			examples.Scripts[i] = button.GetComponent<bTouchButtonGUITexture>();
 			var script = examples.ExampleScripts[i] = button.AddComponent<bTouchButtonGUITextureExample>();
 			script.buttonkey = keys[i];
@@ -246,9 +246,9 @@ static class Program
 
 	static void BuildExampleAxes()
 	{
-		Button("Left", 50, 50);
-		Button("Right", 200, 50);
-		Button("Rotate", 650, 50);
+		Button("Left", 50, 50, false);
+		Button("Right", 200, 50, false);
+		Button("Rotate", 650, 50, false);
 		var cube = New("Cube");
 		var move = cube.AddComponent<bMoveCube>();
 		move.SpeedRotate = 90;

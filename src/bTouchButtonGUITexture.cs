@@ -39,7 +39,10 @@ public class bTouchButtonGUITexture : MonoBehaviour
 			AnimationColor();
 		}
 		
-		InputTouch();
+		if(SimulateTouch)
+			InputMouse();
+		else
+			InputTouch();
 	}
 	
 	void AnimationColor()
