@@ -22,7 +22,8 @@ public class JetpackUI : MonoBehaviour {
         jetpackPanel.SetActive(false);
     }
     public void watchVideo(){
-        
+        GameObject.Find("Ads").GetComponent<Ads>().ShowInterstitial(0f);
+        enableJET();
     }
 
 }

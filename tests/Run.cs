@@ -22,6 +22,9 @@ static class Example
 		return output;
 	}
 
+	/// <summary>A mouse click at a point, over one frame.</summary>
+	public static string Click(int x, int y) => $"mouse down {x} {y} | mouse up {x} {y} | frames 1";
+
 	/// <summary>The numbers of a shown object's part, as in "position (0.00, 1.50, 0.00)": each show of it, in order.</summary>
 	public static float[][] Values(string output, string name, string part) =>
 		Regex.Matches(output, "^" + name + ": .*?" + part + @" \(([^)]*)\)", RegexOptions.Multiline)

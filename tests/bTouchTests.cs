@@ -4,8 +4,7 @@ using Xunit;
 
 public class bTouchTests
 {
-	const string StateMode = "mouse down 60 415 | mouse up 60 415 | frames 1";
-	const string Menu = "mouse down 40 460 | mouse up 40 460 | frames 2";
+	static readonly string StateMode = Example.Click(60, 415), Menu = Example.Click(40, 460) + " | frames 1";
 
 	[Fact]
 	public void ButtonsAnswerAFingerAndTheMouse()
@@ -81,7 +80,7 @@ public class bTouchTests
 	public void TheMenuChangesItsExampleAndOpensTheExamples()
 	{
 		string output = Example.Run("Menu", "frames 1 | show bMenu | frames 100 | show bMenu | frames 20 | show bMenu | frames 120 | show bMenu | frames 120 | show bMenu | frames 120 | show bMenu"
-			+ " | mouse down 590 268 | mouse up 590 268 | frames 2 | show Example | " + Menu + " | mouse down 590 140 | mouse up 590 140 | frames 2 | show Cube");
+			+ " | " + Example.Click(590, 268) + " | frames 1 | show Example | " + Menu + " | " + Example.Click(590, 140) + " | frames 1 | show Cube");
 		var texts = output.Split('\n').Where(l => l.StartsWith("bMenu:")).ToArray();
 		Assert.Matches(@"text Example:  Get\w+\(\w+\)", texts[0]);
 		Assert.Equal(texts[0], texts[1]);
