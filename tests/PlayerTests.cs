@@ -62,8 +62,7 @@ public class PlayerTests
 	[Fact]
 	public void ASavedSpotPutsThePlayerThereAndItHangsWithNoGroundWithin50()
 	{
-		string output = Example.Run("Main", "frames 200 | touch 2 Began 600 300 | frames 1 | touch 2 Moved 600 0 | frames 1 | touch 2 Ended 600 0 | frames 1"
-			+ " | click Camera breakBlock | touch 1 Began 100 100 | frames 1 | touch 1 Moved 100 120 | frames 25 | touch 1 Ended 100 120 | frames 30"
+		string output = Example.Run("Main", Example.LandAndLookDown + " | click Camera breakBlock | touch 1 Began 100 100 | frames 1 | touch 1 Moved 100 120 | frames 25 | touch 1 Ended 100 120 | frames 30"
 			+ " | click GameUI savebutton | click GameUI goToMenu | frames 1 | click MenuUI playDefault | frames 100 | show FPTouchPlayer | show ChunkLoader");
 		Assert.Equal(new float[] { 0, 50, 1 }, Player(output, 0));
 		Assert.Contains("ChunkLoader: active True, position (0.00, 0.00, 1.00)", output);

@@ -22,6 +22,9 @@ static class Example
 		return output;
 	}
 
+	/// <summary>In Main: the player lands, then a right finger tilts the camera fully down.</summary>
+	public const string LandAndLookDown = "frames 200 | touch 2 Began 600 300 | frames 1 | touch 2 Moved 600 0 | frames 1 | touch 2 Ended 600 0 | frames 1";
+
 	/// <summary>A mouse click at a point, over one frame.</summary>
 	public static string Click(int x, int y) => $"mouse down {x} {y} | mouse up {x} {y} | frames 1";
 
