@@ -21,6 +21,8 @@ namespace UnityEngine
 			{
 				var clone = (Component)c.MemberwiseClone();
 				clone.gameObject = copy;
+				if (clone is MonoBehaviour behaviour)
+					behaviour.started = false;
 				copy.components.Add(clone);
 			}
 			copy.transform = (Transform)copy.components[0];
