@@ -49,6 +49,9 @@ namespace UnityEngine
 		public void SetActive(bool value) { activeSelf = value; }
 		public static GameObject Find(string name) => scene.Find(g => g.name == name && g.activeInHierarchy);
 
+		/// <summary>The enabled components of a type on the objects active in the hierarchy.</summary>
+		internal static IEnumerable<T> Enabled<T>() where T : Behaviour => scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().Where(b => b.enabled);
+
 		public T AddComponent<T>() where T : Component, new()
 		{
 			var c = new T { gameObject = this };

@@ -28,8 +28,8 @@ namespace UnityEngine
 		{
 			hitInfo = default;
 			bool found = false;
-			foreach (var collider in GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().ToList())
-				if (collider.enabled && collider.Raycast(origin, direction.normalized, out var hit, maxDistance))
+			foreach (var collider in GameObject.Enabled<Collider>())
+				if (collider.Raycast(origin, direction.normalized, out var hit, maxDistance))
 				{
 					hitInfo = hit;
 					maxDistance = hit.distance;
@@ -65,7 +65,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public static Camera main => GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled);
+		public static Camera main => GameObject.Enabled<Camera>().FirstOrDefault();
 	}
 
 	public class Material : Object
