@@ -42,10 +42,11 @@ public class Jump : MonoBehaviour
         {
             jumping = false;
             moveDirection.y = 0;
-            // On landing, speed and gravity reset to 8 and 15. This overrides the field defaults
-            // and whatever JetPack set.
+            // On landing, speed and gravity reset to 8 and 15, and the controller's gravity to 20.
+            // This overrides the field defaults and whatever JetPack set.
             jumpSpeed = 8;
             gravity = 15;
+            GetComponent<FPTController>().gravity = 20;
         }
     }
 

@@ -5,18 +5,23 @@ public class BlockTests
 {
 	const string Reload = "mouse down 450 455 | mouse up 450 455 | frames 2 | click MenuUI playDefault | frames 2";
 
+	/// <summary>After LandAndLookDown, the camera tilts up to 14 degrees down: the ground looked at is 7 units away, past the voxel ray's 6 and within the physics ray's 10.</summary>
+	const string LookFar = "touch 2 Began 600 0 | frames 1 | touch 2 Moved 600 230 | frames 1 | touch 2 Ended 600 230 | frames 1";
+
 	[Fact]
 	public void BreakClearsTheVoxelLookedAt()
 	{
-		string output = Example.Run("Main", Example.LandAndLookDown + " | voxel 0 0 1 | click Camera breakBlock | voxel 0 0 1");
+		string output = Example.Run("Main", Example.LandAndLookDown + " | voxel 0 0 1 | click Camera breakBlock | voxel 0 0 1 | " + LookFar + " | click Camera breakBlock | voxel 0 0 7");
 		Assert.Contains("voxel (0, 0, 1) = 1\nvoxel (0, 0, 1) = 0", output);
+		Assert.EndsWith("voxel (0, 0, 1) = 0\nvoxel (0, 0, 7) = 1\n", output);
 	}
 
 	[Fact]
 	public void BuildPutsTheHeldBlockBesideButNotWithin125OfThePlayer()
 	{
-		string output = Example.Run("Main", Example.LandAndLookDown + " | click GameUI SelectBlock 5 | click Camera buildBlock | voxel 0 1 1 | click Camera buildBlock | voxel 0 1 0");
+		string output = Example.Run("Main", Example.LandAndLookDown + " | click GameUI SelectBlock 5 | click Camera buildBlock | voxel 0 1 1 | click Camera buildBlock | voxel 0 1 0 | " + LookFar + " | click Camera buildBlock | voxel 0 1 7");
 		Assert.Contains("voxel (0, 1, 1) = 5\nvoxel (0, 1, 0) = 0", output);
+		Assert.EndsWith("voxel (0, 1, 0) = 0\nvoxel (0, 1, 7) = 0\n", output);
 	}
 
 	[Fact]

@@ -26,12 +26,13 @@ namespace Uniblocks
          6f, false);
 
             Vector3 fwd = transform.TransformDirection(Vector3.forward);
-            if (Physics.Raycast(transform.position, fwd, 10))
+            if (vox1 != null && Physics.Raycast(transform.position, fwd, 10))
             {
                 // A copy of the voxel's prefab is created only to reach its VoxelEvents. Button 0
                 // is passed for breaking.
                 GameObject thisVOX = (GameObject)Instantiate(Engine.GetVoxelGameObject(vox1.GetVoxel()));
                 thisVOX.GetComponent<VoxelEvents>().OnMouseDown(0, vox1);
+                Destroy(thisVOX);
             }
         }
         public void buildBlock()
@@ -44,7 +45,7 @@ namespace Uniblocks
             RaycastHit hit;
             Vector3 fwd = transform.TransformDirection(Vector3.forward);
 
-            if (Physics.Raycast(transform.position, fwd, out hit, 10))
+            if (vox1 != null && Physics.Raycast(transform.position, fwd, out hit, 10))
             {
                 Vector3 playerPos = GameObject.Find("FPTouchPlayer").transform.position;
                 Vector3 wallPos = hit.point;
@@ -55,6 +56,7 @@ namespace Uniblocks
                     GameObject thisVOX = (GameObject)Instantiate(Engine.GetVoxelGameObject(vox1.GetVoxel()));
                     // Button 1 is passed for building.
                     thisVOX.GetComponent<VoxelEvents>().OnMouseDown(1, vox1);
+                    Destroy(thisVOX);
                 }
             }
         }

@@ -23,7 +23,13 @@ namespace Uniblocks
 			Console.WriteLine("World saved");
 		}
 
-		public static GameObject GetVoxelGameObject(ushort voxelId) => new GameObject("Block " + voxelId).AddComponent<VoxelEvents>().gameObject;
+		/// <summary>The block's prefab: like an asset, it is not in the scene.</summary>
+		public static GameObject GetVoxelGameObject(ushort voxelId)
+		{
+			var prefab = new GameObject("Block " + voxelId).AddComponent<VoxelEvents>().gameObject;
+			GameObject.scene.Remove(prefab);
+			return prefab;
+		}
 
 		/// <summary>Walks the ray voxel by voxel: the first solid one within range, or null.</summary>
 		public static VoxelInfo VoxelRaycast(Vector3 origin, Vector3 direction, float range, bool ignoreTransparent)

@@ -28,6 +28,12 @@ namespace UnityEngine
 			copy.transform = (Transform)copy.components[0];
 			return copy;
 		}
+
+		/// <summary>The object leaves the scene at once; Unity waits for the frame's end.</summary>
+		public static void Destroy(Object obj)
+		{
+			GameObject.scene.Remove(obj as GameObject);
+		}
 	}
 
 	public class GameObject : Object
