@@ -10,10 +10,10 @@ public class KinDrop : MonoBehaviour {
     {
         if (Loaded == false)
         {
-            Vector3 fwd = transform.TransformDirection(Vector3.down);
+            Vector3 down = transform.TransformDirection(Vector3.down);
             // The controller stays disabled until ground lies within 50 units below, so the player
             // hangs at the spawn height instead of falling through an empty world.
-            if (Physics.Raycast(transform.position, fwd, 50))
+            if (Physics.Raycast(transform.position, down, 50))
             {
                 GetComponent<CharacterController>().enabled = true;
                 Loaded = true;
