@@ -1,4 +1,4 @@
-// Jobs 13 to 17: breaking, building, the inventory, saving and the present in the Main scene.
+// Breaking, building, the inventory, saving and the present in the Main scene.
 using Xunit;
 
 public class BlockTests

@@ -1,4 +1,4 @@
-// Jobs 1 to 6: the Menu scene's loading, play, back to the menu, cross-promotion and skins.
+// The Menu scene's loading, play, back to the menu, cross-promotion and skins.
 using Xunit;
 
 public class MenuTests

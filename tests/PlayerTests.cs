@@ -1,4 +1,4 @@
-// Jobs 7 to 12 and 18: the player in the Main scene walks, looks, bobs, jumps, takes the touch settings, spawns and flies.
+// The player in the Main scene: walking, looking, head bob, jumps, the touch settings, the spawn and the jetpack.
 using Xunit;
 
 public class PlayerTests

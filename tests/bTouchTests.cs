@@ -1,4 +1,4 @@
-// Jobs 19 to 22: bTouch's buttons, state mode, axes and example menu, and the rules they rest on.
+// bTouch's buttons, state mode, axes and example menu, and the rules they rest on.
 using System.Linq;
 using Xunit;
 
